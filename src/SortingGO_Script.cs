@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SortingGO_Script : MonoBehaviour {
+
+	// sorting algorithm:
+	// http://forum.unity3d.com/threads/125066-Sorting-array-of-GameObjects-according-to-object-name
+
+	public static GameObject[] SortArray( GameObject[] arrToSort )
+	{
+		// arr is the same array object that was passed in, so the caller's array is sorted in
+		// place and also returned.
+		GameObject[] arr = arrToSort;
+
+		for(int i = 0; i < arr.Length; i++)
+		{
+			// Each outer pass leaves the smallest remaining numeric name at index i, so every name
+			// must parse as a number.
+			for (int j = i+1; j < arr.Length; j++)
+			{
+				//sort ascending
+				if (UnityScript.Lang.UnityBuiltins.parseInt(arr[i].gameObject.name.ToString()) > UnityScript.Lang.UnityBuiltins.parseInt(arr[j].gameObject.name.ToString())){
+					GameObject tmpGameObject = arr[i];
+					arr[i] = arr[j];
+					arr[j] = tmpGameObject;
+				}
+			}
+		}
+
+		return arr;
+	}
+}
