@@ -140,13 +140,13 @@ public class GameOverController_Script : MonoBehaviour
 		}
 		 
 	/// <summary>
-	/// PlayerRank is one-based, taken from the row whose name is "User". With no such row, the
+	/// PlayerRank is one-based, taken from the row whose name is "You". With no such row, the
 	/// stored rank from before is kept.
 	/// </summary>
 	public virtual void levelUnlockingManagment ()
 		{
 			for (int x = 0; x < 6; x++)
-			if (string.Equals("User", Timer_Script.hashTemp[Timer_Script.timePositionArray[x]].ToString()))
+			if (string.Equals("You", Timer_Script.hashTemp[Timer_Script.timePositionArray[x]].ToString()))
 					PlayerPrefs.SetInt("PlayerRank",(x + 1));
 			
 			

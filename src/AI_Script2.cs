@@ -1,0 +1,3 @@
+[System.Serializable]
+public class AI_Script2 : AI_Script {
+}

@@ -1,0 +1,5 @@
+// Stand-in for the game engine's Collider, not the engine: no physics.
+namespace UnityEngine {
+    public class Collider : Component {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the game engine's Color, not the engine.
+namespace UnityEngine {
+    public struct Color {
+        internal float r;
+        internal float g;
+        internal float b;
+        internal float a;
+
+        public static Color green { get { return new Color { g = 1, a = 1 }; } }
+    }
+}
