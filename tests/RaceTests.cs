@@ -5,7 +5,6 @@ using Xunit;
 public class RaceTests : Scene {
     GameObject[] playerCars;
     AI_Script[] rivals;
-    GameObject[] checkPoints;
     GameObject clock;
     GameObject hud;
     GameObject finishLine;
@@ -24,7 +23,9 @@ public class RaceTests : Scene {
             car.tag = "enemyCar" + (i + 1);
             return (AI_Script) car.GetComponent(script);
         }).ToArray();
-        checkPoints = new[] { "2", "0", "1" }.Select(n => { GameObject point = Make(n); point.tag = "checkPoints"; return point; }).ToArray();
+        foreach (string number in new[] { "2", "0", "1" }) {
+            Make(number).tag = "checkPoints";
+        }
         clock = Make("timer", typeof(Timer_Script));
         hud = Make("carsController", typeof(carsController_Script));
         Script<carsController_Script>(hud).playerCarArray = playerCars;

@@ -6,6 +6,6 @@ namespace UnityEngine {
         internal float b;
         internal float a;
 
-        public static Color green { get { return new Color { g = 1, a = 1 }; } }
+        public static Color green { get { return new Color { r = 0, g = 1, b = 0, a = 1 }; } }
     }
 }
