@@ -127,12 +127,12 @@ public class GameOverController_Script : MonoBehaviour
 				GUI.Label (new Rect (760, 455, 200, 200), Timer_Script.setTimeFormatforDisplay (((float) Timer_Script.timePositionArray[4])), labelsSyle);
 				GUI.Label (new Rect (760, 500, 200, 200), Timer_Script.setTimeFormatforDisplay (((float) Timer_Script.timePositionArray[5])), labelsSyle);
 				
-				GUI.Label (new Rect (430, 265, 400, 400), Timer_Script.hashTemp[Timer_Script.timePositionArray[0]].ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 310, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[1]].ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 355, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[2]].ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 400, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[3]].ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 445, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[4]].ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 490, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[5]].ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 265, 400, 400), Timer_Script.hashTemp[Timer_Script.timePositionArray[0]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 310, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[1]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 355, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[2]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 400, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[3]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 445, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[4]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 490, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[5]]?.ToString(), labelsSyle02);
 				
 				GUI.matrix = svMat;
 				 

@@ -305,21 +305,20 @@ public class carsController_Script : MonoBehaviour {
         int temp2 = (int) (positionArray[2]);
         int temp3 = (int) (positionArray[1]);
         int temp4 = (int) (positionArray[0]);
-        // The comparisons are strict, so if the player ties an AI score no branch matches and the
-        // previous text stays on screen.
-        if(player_Postion > temp0){
+        // A tie with an AI score ranks the player ahead of that car.
+        if(player_Postion >= temp0){
             positionText = "1/6";
         }
-        if(player_Postion < temp0 && player_Postion > temp1){
+        if(player_Postion < temp0 && player_Postion >= temp1){
             positionText = "2/6";
         }
-        if(player_Postion < temp1 && player_Postion > temp2){
+        if(player_Postion < temp1 && player_Postion >= temp2){
             positionText = "3/6";
         }
-        if(player_Postion < temp2 && player_Postion > temp3){
+        if(player_Postion < temp2 && player_Postion >= temp3){
             positionText = "4/6";
         }
-        if(player_Postion < temp3 && player_Postion > temp4){
+        if(player_Postion < temp3 && player_Postion >= temp4){
             positionText = "5/6";
         }
         if(player_Postion < temp4){

@@ -37,7 +37,7 @@ public class ResultsTests : Scene {
         Assert.Equal(new[] { "Dorvan", "Kelric", "You", "Talmor", "Bexley", "Ravik" }, shown.Skip(8));
 
         StartUpSoundController_Script.buttonSound.Stop();
-        Click(100, 650, results);
+        Assert.Equal(13, Click(100, 650, results).Count);
         Assert.True(StartUpSoundController_Script.buttonSound.isPlaying);
         Assert.Empty(Timer_Script.hashTemp);
         Assert.Equal("loadingScene", Application.loadedLevelName);
