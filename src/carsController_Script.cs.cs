@@ -352,11 +352,11 @@ public class carsController_Script : MonoBehaviour {
         GUI.skin = skin;
         GUI.skin.button.fontSize = 30;
         GUI.skin.label.fontSize = 40;
-        GUI.Label(new Rect((float)(380), (float)(160), (float)(300), (float)(50)), wrongWayText, randomTextStyle);
+        GUI.Label(new Rect(380, 160, 300, 50), wrongWayText, randomTextStyle);
         // Position and lap labels hide while paused; the wrong-way label still shows.
         if(PauseController_Script.paused == false){
-            GUI.Label(new Rect((float)(10), (float)(116), (float)(100), (float)(50)), positionText, randomTextStyle);
-            GUI.Label(new Rect((float)(930), (float)(180), (float)(100), (float)(50)), lapText, randomTextStyle);
+            GUI.Label(new Rect(10, 116, 100, 50), positionText, randomTextStyle);
+            GUI.Label(new Rect(930, 180, 100, 50), lapText, randomTextStyle);
         }
         GUI.matrix = backupMatrix;
     }

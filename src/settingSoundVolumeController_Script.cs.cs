@@ -40,7 +40,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
         }
         // A StartUpSoundController_Script must exist in the scene; every button sends messages to
         // it.
-        startUpSoundController = ((StartUpSoundController_Script) (FindObjectOfType(typeof(StartUpSoundController_Script))));
+        startUpSoundController = (StartUpSoundController_Script) FindObjectOfType(typeof(StartUpSoundController_Script));
     }
     
     public virtual void OnGUI () {
@@ -52,18 +52,18 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
         GUI.skin = skin;
         GUI.matrix = Matrix4x4.TRS( Vector3.zero, Quaternion.identity, scale );
         GUI.skin.label.fontSize = 30;
-        GUI.Box(new Rect((float)(0), (float)(0), (float)(1024), (float)(768)), String.Empty, bgLayerStyle);
-        if(GUI.Button(new Rect((float)(28), (float)(585), (float)(236), (float)(108)), String.Empty, backButtonStyle)){
+        GUI.Box(new Rect(0, 0, 1024, 768), String.Empty, bgLayerStyle);
+        if(GUI.Button(new Rect(28, 585, 236, 108), String.Empty, backButtonStyle)){
             startUpSoundController.SendMessage("playButtonSound");
             // The click sound is requested just before the scene change.
             Application.LoadLevel("mainMenuScene");
         }
         // Show Progress bar for sound
-        GUI.DrawTexture(new Rect((float)(362), (float)(340), (float)(300), (float)(27)), progressBarBGTexture);
+        GUI.DrawTexture(new Rect(362, 340, 300, 27), progressBarBGTexture);
         // The filled part is drawn over the fixed 300 px background, so the width reads as a
         // fraction of full volume.
-        GUI.DrawTexture(new Rect((float)(362), (float)(340), (float)(progressBarWidth_Sound), (float)(27)), progressBarTexture);
-        if(GUI.Button(new Rect((float)(662), (float)(325), (float)(64), (float)(57)), String.Empty, plusButtonStyle)){
+        GUI.DrawTexture(new Rect(362, 340, progressBarWidth_Sound, 27), progressBarTexture);
+        if(GUI.Button(new Rect(662, 325, 64, 57), String.Empty, plusButtonStyle)){
             startUpSoundController.SendMessage("playButtonSound");
             soundProgressInc();
             // The width is saved after the change. The volume message is still sent at the limit,
@@ -71,7 +71,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
             PlayerPrefs.SetInt("progressBarWidth_Sound", progressBarWidth_Sound);
             startUpSoundController.SendMessage("soundVolumeInc");
         }
-        if(GUI.Button(new Rect((float)(297), (float)(325), (float)(64), (float)(57)), String.Empty, minusButtonStyle)){
+        if(GUI.Button(new Rect(297, 325, 64, 57), String.Empty, minusButtonStyle)){
             startUpSoundController.SendMessage("playButtonSound");
             soundProgressDec();
             PlayerPrefs.SetInt("progressBarWidth_Sound", progressBarWidth_Sound);
@@ -79,15 +79,15 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
         }
         
         // Show Progress bar for FX Sound
-        GUI.DrawTexture(new Rect((float)(362), (float)(465), (float)(300), (float)(27)), progressBarBGTexture);
-        GUI.DrawTexture(new Rect((float)(362), (float)(465), (float)(progressBarWidth_FX), (float)(27)), progressBarTexture);
-        if(GUI.Button(new Rect((float)(662), (float)(450), (float)(64), (float)(57)), String.Empty, plusButtonStyle)){
+        GUI.DrawTexture(new Rect(362, 465, 300, 27), progressBarBGTexture);
+        GUI.DrawTexture(new Rect(362, 465, progressBarWidth_FX, 27), progressBarTexture);
+        if(GUI.Button(new Rect(662, 450, 64, 57), String.Empty, plusButtonStyle)){
             startUpSoundController.SendMessage("playButtonSound");
             FXProgressInc();
             PlayerPrefs.SetInt("progressBarWidth_FX", progressBarWidth_FX);
             startUpSoundController.SendMessage("FXVolumeInc");
         }
-        if(GUI.Button(new Rect((float)(297), (float)(450), (float)(64), (float)(57)), String.Empty, minusButtonStyle)){
+        if(GUI.Button(new Rect(297, 450, 64, 57), String.Empty, minusButtonStyle)){
             startUpSoundController.SendMessage("playButtonSound");
             FXProgressDec();
             PlayerPrefs.SetInt("progressBarWidth_FX", progressBarWidth_FX);
