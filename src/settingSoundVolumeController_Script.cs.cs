@@ -52,7 +52,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
         GUI.skin = skin;
         GUI.matrix = Matrix4x4.TRS( Vector3.zero, Quaternion.identity, scale );
         GUI.skin.label.fontSize = 30;
-        GUI.Box(new Rect(0, 0, 1024, 768), String.Empty, bgLayerStyle);
+        GUI.Box(new Rect(0, 0, originalWidth, originalHeight), String.Empty, bgLayerStyle);
         if(GUI.Button(new Rect(28, 585, 236, 108), String.Empty, backButtonStyle)){
             startUpSoundController.SendMessage("playButtonSound");
             // The click sound is requested just before the scene change.
