@@ -47,8 +47,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
         scale.x = Screen.width / originalWidth;
         scale.y = Screen.height / originalHeight;
         scale.z = 1;
-        Matrix4x4 backupMatrix;
-        backupMatrix = GUI.matrix;
+        Matrix4x4 backupMatrix = GUI.matrix;
         GUI.skin = skin;
         GUI.matrix = Matrix4x4.TRS( Vector3.zero, Quaternion.identity, scale );
         GUI.skin.label.fontSize = 30;
