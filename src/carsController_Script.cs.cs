@@ -300,28 +300,28 @@ public class carsController_Script : MonoBehaviour {
         positionArray[4] = enemy5_checkPoint + enemy5_lapCountCheck;
         // Ascending sort, so index 4 holds the leading AI score and index 0 the last.
         positionArray.sort();
-        int temp0 = (int) (positionArray[4]);
-        int temp1 = (int) (positionArray[3]);
-        int temp2 = (int) (positionArray[2]);
-        int temp3 = (int) (positionArray[1]);
-        int temp4 = (int) (positionArray[0]);
+        int firstAIScore = (int) positionArray[4];
+        int secondAIScore = (int) positionArray[3];
+        int thirdAIScore = (int) positionArray[2];
+        int fourthAIScore = (int) positionArray[1];
+        int fifthAIScore = (int) positionArray[0];
         // A tie with an AI score ranks the player ahead of that car.
-        if(player_Postion >= temp0){
+        if(player_Postion >= firstAIScore){
             positionText = "1/6";
         }
-        if(player_Postion < temp0 && player_Postion >= temp1){
+        if(player_Postion < firstAIScore && player_Postion >= secondAIScore){
             positionText = "2/6";
         }
-        if(player_Postion < temp1 && player_Postion >= temp2){
+        if(player_Postion < secondAIScore && player_Postion >= thirdAIScore){
             positionText = "3/6";
         }
-        if(player_Postion < temp2 && player_Postion >= temp3){
+        if(player_Postion < thirdAIScore && player_Postion >= fourthAIScore){
             positionText = "4/6";
         }
-        if(player_Postion < temp3 && player_Postion >= temp4){
+        if(player_Postion < fourthAIScore && player_Postion >= fifthAIScore){
             positionText = "5/6";
         }
-        if(player_Postion < temp4){
+        if(player_Postion < fifthAIScore){
             positionText = "6/6";
         }
     }
