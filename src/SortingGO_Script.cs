@@ -7,11 +7,9 @@ public class SortingGO_Script : MonoBehaviour {
 	// sorting algorithm:
 	// http://forum.unity3d.com/threads/125066-Sorting-array-of-GameObjects-according-to-object-name
 
-	public static GameObject[] SortArray( GameObject[] arrToSort )
+	public static GameObject[] SortArray( GameObject[] arr )
 	{
-		// arr is the same array object that was passed in, so the caller's array is sorted in
-		// place and also returned.
-		GameObject[] arr = arrToSort;
+		// The caller's array is sorted in place and also returned.
 
 		for(int i = 0; i < arr.Length; i++)
 		{
@@ -20,7 +18,7 @@ public class SortingGO_Script : MonoBehaviour {
 			for (int j = i+1; j < arr.Length; j++)
 			{
 				//sort ascending
-				if (UnityScript.Lang.UnityBuiltins.parseInt(arr[i].gameObject.name.ToString()) > UnityScript.Lang.UnityBuiltins.parseInt(arr[j].gameObject.name.ToString())){
+				if (UnityScript.Lang.UnityBuiltins.parseInt(arr[i].gameObject.name) > UnityScript.Lang.UnityBuiltins.parseInt(arr[j].gameObject.name)){
 					GameObject tmpGameObject = arr[i];
 					arr[i] = arr[j];
 					arr[j] = tmpGameObject;
