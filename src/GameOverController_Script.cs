@@ -91,7 +91,7 @@ public class GameOverController_Script : MonoBehaviour
 				
 				// Results are cleared before leaving. OnDestroy is called directly so shown
 				// banners are switched off at once.
-				Timer_Script.hashTemp.Clear();
+				Timer_Script.namesByTime.Clear();
 			    Application.LoadLevel("loadingScene");
 				
 				OnDestroy();
@@ -102,7 +102,7 @@ public class GameOverController_Script : MonoBehaviour
 				{		
 				startUpSoundController.SendMessage("playButtonSound");
 				MainMenuController_Script.isFromGamePlay = false;
-				Timer_Script.hashTemp.Clear();
+				Timer_Script.namesByTime.Clear();
 				Application.LoadLevel("mainMenuScene");
 				OnDestroy();
 				}
@@ -119,7 +119,7 @@ public class GameOverController_Script : MonoBehaviour
 					
 				
 				// Row i uses entry i of timePositionArray. The same value is formatted as the time
-				// and used as the hashTemp key for the name. Rows are 45 units apart.
+				// and used as the namesByTime key for the name. Rows are 45 units apart.
 				GUI.Label (new Rect (760, 275, 400, 400), Timer_Script.setTimeFormatforDisplay (((float) Timer_Script.timePositionArray[0])), labelsSyle);
 				GUI.Label (new Rect (760, 320, 200, 200), Timer_Script.setTimeFormatforDisplay (((float) Timer_Script.timePositionArray[1])), labelsSyle);
 				GUI.Label (new Rect (760, 365, 200, 200), Timer_Script.setTimeFormatforDisplay (((float) Timer_Script.timePositionArray[2])), labelsSyle);
@@ -127,12 +127,12 @@ public class GameOverController_Script : MonoBehaviour
 				GUI.Label (new Rect (760, 455, 200, 200), Timer_Script.setTimeFormatforDisplay (((float) Timer_Script.timePositionArray[4])), labelsSyle);
 				GUI.Label (new Rect (760, 500, 200, 200), Timer_Script.setTimeFormatforDisplay (((float) Timer_Script.timePositionArray[5])), labelsSyle);
 				
-				GUI.Label (new Rect (430, 265, 400, 400), Timer_Script.hashTemp[Timer_Script.timePositionArray[0]]?.ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 310, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[1]]?.ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 355, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[2]]?.ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 400, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[3]]?.ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 445, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[4]]?.ToString(), labelsSyle02);
-				GUI.Label (new Rect (430, 490, 200, 200), Timer_Script.hashTemp[Timer_Script.timePositionArray[5]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 265, 400, 400), Timer_Script.namesByTime[Timer_Script.timePositionArray[0]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 310, 200, 200), Timer_Script.namesByTime[Timer_Script.timePositionArray[1]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 355, 200, 200), Timer_Script.namesByTime[Timer_Script.timePositionArray[2]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 400, 200, 200), Timer_Script.namesByTime[Timer_Script.timePositionArray[3]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 445, 200, 200), Timer_Script.namesByTime[Timer_Script.timePositionArray[4]]?.ToString(), labelsSyle02);
+				GUI.Label (new Rect (430, 490, 200, 200), Timer_Script.namesByTime[Timer_Script.timePositionArray[5]]?.ToString(), labelsSyle02);
 				
 				GUI.matrix = svMat;
 				 
@@ -146,7 +146,7 @@ public class GameOverController_Script : MonoBehaviour
 	public virtual void levelUnlockingManagment ()
 		{
 			for (int x = 0; x < 6; x++)
-			if (string.Equals("You", Timer_Script.hashTemp[Timer_Script.timePositionArray[x]].ToString()))
+			if (string.Equals("You", Timer_Script.namesByTime[Timer_Script.timePositionArray[x]].ToString()))
 					PlayerPrefs.SetInt("PlayerRank",(x + 1));
 			
 			

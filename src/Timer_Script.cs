@@ -25,7 +25,7 @@ public class Timer_Script : MonoBehaviour {
 	public static string timerText;
 	public static float timer;
 	
-	public static Hashtable hashTemp = new Hashtable();
+	public static Hashtable namesByTime = new Hashtable();
 	 
 	public static UnityScript.Lang.Array timePositionArray = new UnityScript.Lang.Array();
 	
@@ -49,7 +49,7 @@ public class Timer_Script : MonoBehaviour {
 
 	
 	public virtual void Start () {
-		hashTemp.Clear();
+		namesByTime.Clear();
 		timer = 0;
 		// The label shows 03, 02 and 01 while the countdown falls towards 1, then GO.
 		countDown = 4;
@@ -160,25 +160,25 @@ public class Timer_Script : MonoBehaviour {
 
 		// Remove comes first so that Add does not throw on a time that is already a key. When two
 		// cars have equal times, the later name replaces the earlier one.
-		hashTemp.Remove(timePositionArray[0]);
-		hashTemp.Add(timePositionArray[0],"You");
+		namesByTime.Remove(timePositionArray[0]);
+		namesByTime.Add(timePositionArray[0],"You");
 	
-		hashTemp.Remove(timePositionArray[1]);
-		hashTemp.Add(timePositionArray[1],"Dorvan");
+		namesByTime.Remove(timePositionArray[1]);
+		namesByTime.Add(timePositionArray[1],"Dorvan");
 		
-		hashTemp.Remove(timePositionArray[2]);
-		hashTemp.Add(timePositionArray[2],"Kelric");
+		namesByTime.Remove(timePositionArray[2]);
+		namesByTime.Add(timePositionArray[2],"Kelric");
 		
-		hashTemp.Remove(timePositionArray[3]);
-		hashTemp.Add(timePositionArray[3],"Talmor");
+		namesByTime.Remove(timePositionArray[3]);
+		namesByTime.Add(timePositionArray[3],"Talmor");
 		
-		hashTemp.Remove(timePositionArray[4]);
-		hashTemp.Add(timePositionArray[4],"Bexley");
+		namesByTime.Remove(timePositionArray[4]);
+		namesByTime.Add(timePositionArray[4],"Bexley");
 		
-		hashTemp.Remove(timePositionArray[5]);
-		hashTemp.Add(timePositionArray[5],"Ravik");
+		namesByTime.Remove(timePositionArray[5]);
+		namesByTime.Add(timePositionArray[5],"Ravik");
 		
-		// The sort orders the times, and each time still maps to its name in hashTemp.
+		// The sort orders the times, and each time still maps to its name in namesByTime.
 		timePositionArray.sort();
 		
 	}

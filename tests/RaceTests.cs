@@ -110,7 +110,7 @@ public class RaceTests : Scene {
 
         Assert.Equal(10f, Timer_Script.player_Timer);
         Assert.Equal(new float[] { 6, 10, 40, 110, 110, 110 }, Enumerable.Range(0, 6).Select(i => (float) Timer_Script.timePositionArray[i]));
-        Assert.Equal(new[] { "Dorvan", "You", "Kelric", "Ravik" }, new float[] { 6, 10, 40, 110 }.Select(t => Timer_Script.hashTemp[t]));
+        Assert.Equal(new[] { "Dorvan", "You", "Kelric", "Ravik" }, new float[] { 6, 10, 40, 110 }.Select(t => Timer_Script.namesByTime[t]));
         Assert.Equal("menu", sound.bgMusic.clip.name);
         Assert.Equal(new[] { "ca-app-pub-0000000000000000/0000000000" }, AdNetwork.interstitialsShown);
         Assert.Equal("gameOverScene", Application.loadedLevelName);

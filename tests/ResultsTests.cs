@@ -6,7 +6,7 @@ public class ResultsTests : Scene {
     /// <summary>Race results as the finish line leaves them, the player at the given rank.</summary>
     static void Finish (int level, int rank) {
         PlayerPrefs.SetInt("LevelNumer", level);
-        Timer_Script.hashTemp.Clear();
+        Timer_Script.namesByTime.Clear();
         Timer_Script.enemy1_Timer = 10;
         Timer_Script.enemy2_Timer = 20;
         Timer_Script.enemy3_Timer = 30;
@@ -39,7 +39,7 @@ public class ResultsTests : Scene {
         StartUpSoundController_Script.buttonSound.Stop();
         Assert.Equal(13, Click(100, 650, results).Count);
         Assert.True(StartUpSoundController_Script.buttonSound.isPlaying);
-        Assert.Empty(Timer_Script.hashTemp);
+        Assert.Empty(Timer_Script.namesByTime);
         Assert.Equal("loadingScene", Application.loadedLevelName);
         Assert.Equal(0, PlayerPrefs.GetInt("displayUnlockedLevel2"));
 

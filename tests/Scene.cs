@@ -19,7 +19,7 @@ public abstract class Scene {
         }
         Timer_Script.timer = Timer_Script.player_Timer = Timer_Script.enemy1_Timer = Timer_Script.enemy2_Timer = 0;
         Timer_Script.enemy3_Timer = Timer_Script.enemy4_Timer = Timer_Script.enemy5_Timer = 0;
-        Timer_Script.hashTemp.Clear();
+        Timer_Script.namesByTime.Clear();
         PlayerCar_Script.disableControls = PauseController_Script.paused = MainMenuController_Script.isFromGamePlay = false;
         WayPoint.start = null;
         WayPoint2.start = null;
